@@ -128,8 +128,12 @@ namespace UnityEngine
 			time += seconds * Time.timeScale;
 			foreach (GameObject gameObject in GameObject.all.ToArray())
 			{
-				foreach (MonoBehaviour script in gameObject.components.OfType<MonoBehaviour>().Where(s => gameObject.activeSelf))
+				foreach (MonoBehaviour script in gameObject.components.OfType<MonoBehaviour>())
 				{
+					if (!gameObject.activeSelf)
+					{
+						continue;
+					}
 					if (!script.started)
 					{
 						script.started = true;
