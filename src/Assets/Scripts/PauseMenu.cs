@@ -14,13 +14,12 @@ public class PauseMenu : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (!show_canvas)
 		{
 			canvas_pause.SetActive(false);
 			Time.timeScale = 1f;
 		}
-		if (show_canvas == flag)
+		if (show_canvas)
 		{
 			canvas_pause.SetActive(true);
 			Time.timeScale = 0f;
