@@ -10,12 +10,12 @@ public class AddPlay : MonoBehaviour
 
 	public virtual void add_play()
 	{
-		int i = PlayerPrefs.GetInt("HasPlayed");
-		if (i == 1)
+		int has_played = PlayerPrefs.GetInt("HasPlayed");
+		if (has_played == 1)
 		{
-			int i2 = PlayerPrefs.GetInt("NumberPlay");
-			i2++;
-			PlayerPrefs.SetInt("NumberPlay", i2);
+			int number_play = PlayerPrefs.GetInt("NumberPlay");
+			number_play++;
+			PlayerPrefs.SetInt("NumberPlay", number_play);
 		}
 	}
 

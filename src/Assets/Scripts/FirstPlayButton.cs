@@ -13,8 +13,8 @@ public class FirstPlayButton : MonoBehaviour
 
 	public virtual void first_play()
 	{
-		int i = PlayerPrefs.GetInt("HasPlayed");
-		if (i == 0)
+		int has_played = PlayerPrefs.GetInt("HasPlayed");
+		if (has_played == 0)
 		{
 			explain_game.SetActive(true);
 			PlayerPrefs.SetInt("HasPlayed", 1);

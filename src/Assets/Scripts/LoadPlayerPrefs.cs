@@ -20,8 +20,8 @@ public class LoadPlayerPrefs : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int i = PlayerPrefs.GetInt(player_prefs);
-		text_score.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text_before, ": "), i);
+		int value = PlayerPrefs.GetInt(player_prefs);
+		text_score.text = RuntimeServices.op_Addition(RuntimeServices.op_Addition(text_before, ": "), value);
 	}
 
 	public virtual void Main()

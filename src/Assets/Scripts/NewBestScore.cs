@@ -11,12 +11,12 @@ public class NewBestScore : MonoBehaviour
 
 	public virtual void Start()
 	{
-		int i = PlayerPrefs.GetInt("NewBestScore");
-		if (i == 1)
+		int new_best_score = PlayerPrefs.GetInt("NewBestScore");
+		if (new_best_score == 1)
 		{
 			GetComponent<Text>().text = "Nouveau meilleur score!";
 		}
-		if (i != 1)
+		if (new_best_score != 1)
 		{
 			GetComponent<Text>().text = string.Empty;
 		}

@@ -61,64 +61,64 @@ public class PlayGame : MonoBehaviour
 		{
 			num = UnityEngine.Random.Range(1, 7);
 		}
-		Color black = default(Color);
+		Color color = default(Color);
 		if (num == 1)
 		{
-			black.r = adjust_color(254f);
-			black.g = adjust_color(83f);
-			black.b = adjust_color(92f);
-			black.a = 1f;
+			color.r = adjust_color(254f);
+			color.g = adjust_color(83f);
+			color.b = adjust_color(92f);
+			color.a = 1f;
 			id_color = 1;
 		}
 		if (num == 2)
 		{
-			black.r = adjust_color(255f);
-			black.g = adjust_color(208f);
-			black.b = adjust_color(90f);
-			black.a = 1f;
+			color.r = adjust_color(255f);
+			color.g = adjust_color(208f);
+			color.b = adjust_color(90f);
+			color.a = 1f;
 			id_color = 2;
 		}
 		if (num == 3)
 		{
-			black.r = adjust_color(51f);
-			black.g = adjust_color(171f);
-			black.b = adjust_color(224f);
-			black.a = 1f;
+			color.r = adjust_color(51f);
+			color.g = adjust_color(171f);
+			color.b = adjust_color(224f);
+			color.a = 1f;
 			id_color = 3;
 		}
 		if (num == 4)
 		{
-			black.r = adjust_color(38f);
-			black.g = adjust_color(166f);
-			black.b = adjust_color(91f);
-			black.a = 1f;
+			color.r = adjust_color(38f);
+			color.g = adjust_color(166f);
+			color.b = adjust_color(91f);
+			color.a = 1f;
 			id_color = 4;
 		}
 		if (num == 5)
 		{
-			black.r = adjust_color(145f);
-			black.g = adjust_color(61f);
-			black.b = adjust_color(136f);
-			black.a = 1f;
+			color.r = adjust_color(145f);
+			color.g = adjust_color(61f);
+			color.b = adjust_color(136f);
+			color.a = 1f;
 			id_color = 5;
 		}
 		if (num == 6)
 		{
-			black.r = adjust_color(232f);
-			black.g = adjust_color(126f);
-			black.b = adjust_color(4f);
-			black.a = 1f;
+			color.r = adjust_color(232f);
+			color.g = adjust_color(126f);
+			color.b = adjust_color(4f);
+			color.a = 1f;
 			id_color = 6;
 		}
 		if (num < 1 || num > 6)
 		{
-			black.r = adjust_color(254f);
-			black.g = adjust_color(83f);
-			black.b = adjust_color(92f);
-			black.a = 1f;
+			color.r = adjust_color(254f);
+			color.g = adjust_color(83f);
+			color.b = adjust_color(92f);
+			color.a = 1f;
 			id_color = 1;
 		}
-		return black;
+		return color;
 	}
 
 	public virtual string generate_text()
@@ -187,8 +187,8 @@ public class PlayGame : MonoBehaviour
 	public virtual void lose_game()
 	{
 		PlayerPrefs.SetInt("LastScore", score);
-		int i = PlayerPrefs.GetInt("BestScore");
-		if (score > i)
+		int best_score = PlayerPrefs.GetInt("BestScore");
+		if (score > best_score)
 		{
 			PlayerPrefs.SetInt("BestScore", score);
 			PlayerPrefs.SetInt("NewBestScore", 1);
